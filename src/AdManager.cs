@@ -65,9 +65,9 @@ public class AdManager : MonoBehaviour
     void OnLevelWasLoaded(int level)
     {
         // An interstitial shows only on the move from scene 2 to scene 1, and only once the saved
-        // highest level reaches 7.
+        // HighLevel reaches 7.
         if(lastLevel == 2 && level == 1){
-            int count = PlayerPrefs.GetInt("HighestLevel", 0);
+            int count = PlayerPrefs.GetInt("HighLevel", 0);
             if (count >= 7) {
             ShowAdUnit();
               
@@ -230,7 +230,7 @@ public class AdManager : MonoBehaviour
 
         }
     }
-    public static void ShowRewardVideo(Action action, Action failed, string position = "")
+    public static void ShowRewardVideo(Action action, Action failed = null, string position = "")
     {
         adPosition = position;
         if (AdManager.IsReady())

@@ -65,8 +65,8 @@ public class EnemyController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Enemies freeze in any game state other than Play or Revival.
-        if(GamePlay.instance.gameState == GameState.Play || GamePlay.instance.gameState == GameState.Revival)
+        // Enemies freeze in any game state other than Playing or Revival.
+        if(GamePlay.instance.gameState == GameState.Playing || GamePlay.instance.gameState == GameState.Revival)
         {
             switch(stateEnemy)
             {

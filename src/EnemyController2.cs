@@ -58,7 +58,7 @@ public class EnemyController2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(GamePlay.instance.gameState == GameState.Play || GamePlay.instance.gameState == GameState.Revival)
+        if(GamePlay.instance.gameState == GameState.Playing || GamePlay.instance.gameState == GameState.Revival)
         {
             switch(stateEnemy)
             {

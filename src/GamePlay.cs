@@ -214,15 +214,15 @@ public class GamePlay : MonoBehaviour
         // The old countdown is stopped first so that two coroutines never count down together.
         StopCoroutine(coroutine);
 
-        // If the level allows 300 and 150 are left, 250 is not above 300, so time becomes 100. If
-        // the level allows 80, time becomes 80.
+        // Revival adds 100 seconds, capped at the level's time: with 300 allowed, 150 left gives
+        // 250 and 250 left gives 300.
         if ((time +100) > manager.levelParam[manager.currentLevel - 1].time)
         {
             time = manager.levelParam[manager.currentLevel - 1].time;
         }
         else
         {
-            time = 100;
+            time += 100;
         }
         
 

@@ -1,0 +1,17 @@
+// The start: plays the engine's part. It builds the scenes, loads the first one and runs the
+// typed lines from standard input until the input ends.
+using System;
+
+public static class Program
+{
+    public static void Main()
+    {
+        Host.Boot();
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            Console.WriteLine("> " + line);
+            Host.Execute(line);
+        }
+    }
+}
