@@ -430,7 +430,7 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects)
+            foreach (GameObject go in objects.ToArray())
             {
                 MarkDestroyed(go);
             }
