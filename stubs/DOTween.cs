@@ -40,7 +40,8 @@ namespace DG.Tweening
                     continue;
                 }
                 t.elapsed += deltaTime;
-                float k = t.duration <= 0f ? 1f : Math.Min(1f, t.elapsed / t.duration);
+                // Frames of 0.02 s add up a little short in float, so the end gets the timers' tolerance.
+                float k = t.elapsed + 1e-4f >= t.duration ? 1f : t.elapsed / t.duration;
                 Vector3 p = t.target.position;
                 float value = t.from + (t.to - t.from) * k;
                 t.target.position = t.moveY ? new Vector3(p.x, value, p.z) : new Vector3(value, p.y, p.z);
