@@ -38,11 +38,6 @@ namespace UnityEngine
         {
             return new Vector2(v.x, v.y);
         }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ")";
-        }
     }
 
     public struct Vector3
@@ -54,11 +49,6 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
             this.z = z;
-        }
-
-        public static Vector3 zero
-        {
-            get { return new Vector3(0f, 0f, 0f); }
         }
 
         public static Vector3 one
@@ -84,11 +74,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d)
         {
             return new Vector3(a.x * d, a.y * d, a.z * d);
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ", " + z.ToString("0.##") + ")";
         }
     }
 

@@ -47,11 +47,6 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
-        public override string ToString()
-        {
-            return name;
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)(Object)Engine.Clone((GameObject)(Object)original);
