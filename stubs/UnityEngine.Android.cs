@@ -25,11 +25,10 @@ namespace UnityEngine
             this.className = className;
         }
 
-        protected object Record(string method, object[] args)
+        protected void Record(string method, object[] args)
         {
             calls.Add(new JavaCall { className = className, method = method, args = args });
             Console.WriteLine("Android " + className + "." + method + "(" + string.Join(", ", args) + ")");
-            return null;
         }
 
         public T Call<T>(string methodName, params object[] args)

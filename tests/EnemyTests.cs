@@ -5,16 +5,6 @@ using Xunit;
 
 public class EnemyTests : GameTest
 {
-    static float X(string name)
-    {
-        return Find(name).transform.position.x;
-    }
-
-    static float Y(string name)
-    {
-        return Find(name).transform.position.y;
-    }
-
     static EnemyController E(string name)
     {
         return Get<EnemyController>(name);

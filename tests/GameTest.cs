@@ -51,6 +51,16 @@ public abstract class GameTest : IDisposable
         return Host.Find(name);
     }
 
+    protected static float X(string name)
+    {
+        return Find(name).transform.position.x;
+    }
+
+    protected static float Y(string name)
+    {
+        return Find(name).transform.position.y;
+    }
+
     protected static T Get<T>(string name)
     {
         return Host.Find(name).GetComponent<T>();

@@ -4,11 +4,6 @@ using Xunit;
 
 public class MapTests : GameTest
 {
-    static float Y(string name)
-    {
-        return Find(name).transform.position.y;
-    }
-
     static bool Active(string name)
     {
         return Find(name) != null;
