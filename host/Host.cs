@@ -13,9 +13,13 @@ public static class Host
     // What the engine's event triggers hold: finger down and finger up of each hold button.
     static readonly Dictionary<GameObject, Action[]> holds = new Dictionary<GameObject, Action[]>();
 
-    public static void Boot()
+    /// <summary>
+    /// Starts afresh; with a save file, the values it holds are back before the first scene starts.
+    /// </summary>
+    public static void Boot(string saveFile = null)
     {
         Engine.Reset();
+        PlayerPrefs.KeepIn(saveFile);
         holds.Clear();
         Scenes.Register();
         Application.LoadLevel("Home");

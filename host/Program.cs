@@ -6,7 +6,8 @@ public static class Program
 {
     public static void Main()
     {
-        Host.Boot();
+        // Saved values outlive the program, as they do on a device.
+        Host.Boot("PlayerPrefs.txt");
         string line;
         while ((line = Console.ReadLine()) != null)
         {

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    public const int LevelCount = 3;
+    public const int LevelCount = 7;
 
     public static void Register()
     {

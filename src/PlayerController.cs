@@ -81,10 +81,16 @@ public class PlayerController : MonoBehaviour
         // The hit zone sits on top of its enemy, so touching it is a stomp.
         if (enemyDie != null)
         {
+            // A stomp takes one of the boss's lives, as a bullet does.
+            bool boss = enemyDie.speciesEnemy == SpeciesEnemy.BossSpider;
             EnemyController enemy = enemyDie.parent.GetComponent<EnemyController>();
             if (enemy != null)
             {
-                if (enemy.speciesEnemy == SpeciesEnemy.Snail && enemy.stateEnemy == StateEnemy.Movement)
+                if (boss)
+                {
+                    enemy.HitBoss();
+                }
+                else if (enemy.speciesEnemy == SpeciesEnemy.Snail && enemy.stateEnemy == StateEnemy.Movement)
                 {
                     enemy.EnemySleep();
                 }
@@ -97,6 +103,10 @@ public class PlayerController : MonoBehaviour
                 {
                     enemy.Die();
                 }
+            }
+            else if (boss)
+            {
+                enemyDie.parent.GetComponent<EnemyController2>().HitBoss();
             }
             else
             {
@@ -117,6 +127,8 @@ public class PlayerController : MonoBehaviour
             case "Enemy":
             case "RoseEnemy":
             case "EnemyDie":
+            // The kill zone below the level.
+            case "Die":
                 Die(false);
                 break;
         }

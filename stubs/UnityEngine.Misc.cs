@@ -1,16 +1,20 @@
 // Stand-in for the rest of the game engine (namespaces UnityEngine, UnityEngine.Events,
-// UnityEngine.SceneManagement): saved values in memory, input with nothing pressed, the log on
-// standard output, the application (scene loads, URLs printed), renderers, audio sources that
-// only keep their clip, an animator that keeps the state last played, and the GUI label of the
-// log viewer.
+// UnityEngine.SceneManagement): saved values in memory (for the start, also in a file), input
+// with nothing pressed, the log on standard output, the application (scene loads, URLs printed),
+// renderers, audio sources that only keep their clip, an animator that keeps the state last
+// played, and the GUI label of the log viewer.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        // Where the values outlive the program, as on a device; null keeps them in memory only.
+        static string file;
 
         public static int GetInt(string key, int defaultValue = 0)
         {
@@ -20,11 +24,37 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             ints[key] = value;
+            Save();
         }
 
         public static void DeleteAll()
         {
             ints.Clear();
+            Save();
+        }
+
+        /// <summary>
+        /// Reads the values the file holds, one key=value a line, and writes each change back to it.
+        /// </summary>
+        public static void KeepIn(string path)
+        {
+            file = path;
+            if (File.Exists(path))
+            {
+                foreach (string line in File.ReadAllLines(path))
+                {
+                    int equals = line.LastIndexOf('=');
+                    ints[line.Substring(0, equals)] = int.Parse(line.Substring(equals + 1));
+                }
+            }
+        }
+
+        static void Save()
+        {
+            if (file != null)
+            {
+                File.WriteAllLines(file, ints.Select(pair => pair.Key + "=" + pair.Value));
+            }
         }
     }
 

@@ -41,16 +41,21 @@ public class AdTests : GameTest
         Assert.NotEqual(StatePlayer.Die, PlayerController.instance.statePlayer);
     }
 
-    // Quit shows one advert itself; the scene 2 -> 1 load adds one from HighLevel 7 on.
+    // Quit shows one advert itself; the scene 2 -> 1 load adds one from HighLevel 7 on, that is
+    // once level 6 is won.
     [Theory]
-    [InlineData(6, 1)]
-    [InlineData(7, 2)]
-    public void LeavingLevelForMapShowsExtraInterstitialFromHighLevel7(int highLevel, int adverts)
+    [InlineData(5, 1)]
+    [InlineData(6, 2)]
+    public void LeavingLevelForMapShowsExtraInterstitialFromHighLevel7(int won, int adverts)
     {
         StartLevel(1);
-        PlayerPrefs.SetInt("HighLevel", highLevel);
+        for (int level = 1; level <= won; level++)
+        {
+            Run("touch Goal", "wait 2.5", "tap Next");
+        }
+        int before = Adverts("video");
         Run("tap Pause", "tap PauseQuit");
-        Assert.Equal(adverts, Adverts("video"));
+        Assert.Equal(adverts, Adverts("video") - before);
     }
 
     [Fact]

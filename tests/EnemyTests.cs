@@ -80,11 +80,14 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void StompedBossWinsTheLevel()
+    public void ThreeStompsBeatTheBoss()
     {
-        StartLevel(1);
-        E("Mushroom").speciesEnemy = SpeciesEnemy.BossSpider;
-        Run("touch MushroomHead");
+        PlayerPrefs.SetInt("HighLevel", Scenes.LevelCount);
+        StartLevel(Scenes.LevelCount);
+        Run("touch BossSpiderHead", "touch BossSpiderHead");
+        Assert.Equal(GameState.Playing, GamePlay.instance.gameState);
+        Assert.Equal(1, Get<EnemyController2>("BossSpider").life);
+        Run("touch BossSpiderHead");
         Assert.Equal(3100, GamePlay.instance.score);
         Assert.True(UIManager.instance.gameWin.activeSelf);
     }
@@ -206,7 +209,7 @@ public class EnemyTests : GameTest
     [Fact]
     public void ThreeBulletsBeatTheBoss()
     {
-        StartArmed(3);
+        StartArmed(Scenes.LevelCount);
         Run("press Attack", "touch Bullet(Clone) BossSpider", "press Attack", "touch Bullet(Clone) BossSpider");
         Assert.False(UIManager.instance.gameWin.activeSelf);
         Run("press Attack", "touch Bullet(Clone) BossSpider");
@@ -288,12 +291,13 @@ public class EnemyTests : GameTest
     [Theory]
     [InlineData(1, 0, 100)]
     [InlineData(0, -1, 0)]
-    public void HitBossKillsOnlyAtExactlyZeroLives(int life, int left, int score)
+    public void StompOnBossZoneKillsOnlyAtExactlyZeroLives(int life, int left, int score)
     {
         StartLevel(1);
         EnemyController mushroom = E("Mushroom");
         mushroom.life = life;
-        mushroom.HitBoss();
+        Get<EnemyDie>("MushroomHead").speciesEnemy = SpeciesEnemy.BossSpider;
+        Run("touch MushroomHead");
         Assert.Equal(left, mushroom.life);
         Assert.Equal(score, GamePlay.instance.score);
     }

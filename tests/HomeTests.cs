@@ -40,16 +40,16 @@ public class HomeTests : GameTest
     [Fact]
     public void LevelMapShowsBossAndPlaysOnlyOpenLevels()
     {
-        PlayerPrefs.SetInt("HighLevel", 3);
+        PlayerPrefs.SetInt("HighLevel", Scenes.LevelCount);
         Run("tap Play");
-        Level boss = Get<Level>("Level3");
+        Level boss = Get<Level>("Level" + Scenes.LevelCount);
         Assert.True(boss.iconBoss.activeSelf);
         Assert.False(boss.text_Level.gameObject.activeSelf);
         Run("tap Level2");
         Assert.Equal("SelectLevel", SceneManager.GetActiveScene().name);
-        Run("tap Level3");
+        Run("tap Level" + Scenes.LevelCount);
         Assert.Equal("GamePlay", SceneManager.GetActiveScene().name);
-        Assert.Equal(3, GameManager.instance.currentLevel);
+        Assert.Equal(Scenes.LevelCount, GameManager.instance.currentLevel);
     }
 
     [Fact]

@@ -93,6 +93,15 @@ public class MapTests : GameTest
     }
 
     [Fact]
+    public void FallIntoKillZoneKills()
+    {
+        StartLevel(1);
+        Run("touch DeadZone");
+        Assert.Equal(GameState.Revival, GamePlay.instance.gameState);
+        Assert.True(Active("NoticeDie"));
+    }
+
+    [Fact]
     public void WinSavesProgressWalksToTargetAndShowsStars()
     {
         StartLevel(1);
