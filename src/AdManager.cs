@@ -15,6 +15,8 @@ public class AdManager : MonoBehaviour
 {
     public static AdManager instance = null;
     public static Action rewarded;
+    // Kept with rewarded, so a video that is skipped or fails tells the caller.
+    static Action rewardFailed;
     private bool isInterLoaded = false;
     bool requesting = false;
     public static RewaredAdControl rewardBasedVideo;
@@ -134,6 +136,7 @@ public class AdManager : MonoBehaviour
         rewardBasedVideo.loadRewarded(SDKManager.config.defaultAdsRewardID);
     }
     void OnAdRewardClose(object sender, EventArgs e) { 
+         rewardFailed?.Invoke();
          LoadRewardedVideo(0.1f); 
     }
     void OnAdRewardDone(object sender, EventArgs e) { 
@@ -223,9 +226,11 @@ public class AdManager : MonoBehaviour
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");
+                rewardFailed?.Invoke();
                 break;
             case ShowResult.Failed:
                 Debug.LogError("The ad failed to be shown.");
+                rewardFailed?.Invoke();
                 break;
 
         }
@@ -235,9 +240,10 @@ public class AdManager : MonoBehaviour
         adPosition = position;
         if (AdManager.IsReady())
         {
-            // The callback is stored only when an ad is ready, so nothing is granted when no ad
+            // The callbacks are stored only when an ad is ready, so nothing is granted when no ad
             // shows.
             rewarded = action;
+            rewardFailed = failed;
             if (rewardBasedVideo != null && rewardBasedVideo.isLoaded)
             {
                 rewardBasedVideo.showRewarded();
@@ -253,6 +259,7 @@ public class AdManager : MonoBehaviour
         else
         {
             Debug.Log("reward not ready");
+            failed?.Invoke();
         }
 
     }

@@ -125,7 +125,7 @@ public class EnemyController : MonoBehaviour
                         }
                         else if(speedMovement < 0 || curentForceFrog.x < 0)
                         {
-                            enemy_Transform.localRotation = new Quaternion(0, 0, 0, 0);
+                            enemy_Transform.localRotation = Quaternion.identity;
                         }
                     }
                 }
@@ -154,7 +154,7 @@ public class EnemyController : MonoBehaviour
                         }
                         else
                         {
-                            enemy_Transform.localRotation = new Quaternion(0, 0, 0, 0);
+                            enemy_Transform.localRotation = Quaternion.identity;
                         }
                     }
                     
@@ -181,7 +181,7 @@ public class EnemyController : MonoBehaviour
                 }
                 else if(speedMovement < 0 || curentForceFrog.x < 0)
                 {
-                    enemy_Transform.localRotation = new Quaternion(0, 0, 0, 0);
+                    enemy_Transform.localRotation = Quaternion.identity;
                 }
             }
             if(collision.gameObject.tag == "BoxStone" && stateEnemy != StateEnemy.Die)

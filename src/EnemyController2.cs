@@ -108,7 +108,7 @@ public class EnemyController2 : MonoBehaviour
                     }
                     else if(checkDirMove < 0)
                     {
-                        m_Transform.localRotation = new Quaternion(0, 0, 0, 0);
+                        m_Transform.localRotation = Quaternion.identity;
                     }
                 }
             }
@@ -131,7 +131,7 @@ public class EnemyController2 : MonoBehaviour
                 }
                 else if(checkDirMove < 0)
                 {
-                    m_Transform.localRotation = new Quaternion(0, 0, 0, 0);
+                    m_Transform.localRotation = Quaternion.identity;
                 }
             }
             if(collision.gameObject.tag == "BoxStone" && stateEnemy != StateEnemy.Die)
@@ -152,6 +152,8 @@ public class EnemyController2 : MonoBehaviour
         m_Rigidbody2D.velocity = Vector2.zero;
         speed = 0;
         box.enabled = false;
+        // The kill's 100 counts before the boss's WinBoss saves the score and opens the win popup.
+        GamePlay.instance.AddScore(100);
         switch(speciesEnemy)
         {
             case SpeciesEnemy.Frog:
@@ -168,7 +170,6 @@ public class EnemyController2 : MonoBehaviour
                 anim.Play("EnemyIdle");
                 break;
         }
-        GamePlay.instance.AddScore(100);
         Destroy(gameObject, 1);
         
     }

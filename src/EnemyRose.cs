@@ -90,7 +90,8 @@ public class EnemyRose : MonoBehaviour
             case SpeciesEnemy.Ghost:
                 break;
         }
-        // Destroy after 0.2 s; the tweens are still running at that moment.
+        // The tweens stop first, so no completion callback starts a move on the destroyed object.
+        m_Transform.DOKill();
         Destroy(gameObject, 0.2f);
     }
 

@@ -23,7 +23,7 @@ public class VultureEnemy : MonoBehaviour
         InvokeRepeating("InstanBoom", 0, 4.5f);
     }
     void MovementSpider(){
-        m_Transform.rotation = new Quaternion(0, 0, 0, 0);
+        m_Transform.rotation = Quaternion.identity;
         m_Transform.DOMoveX(startX-10, 6).OnComplete(()=>{
             m_Transform.rotation = new Quaternion(0, 180, 0, 0);
             m_Transform.DOMoveX(startX, 6).OnComplete(()=>{

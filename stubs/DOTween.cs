@@ -1,6 +1,6 @@
 // Replacement for the tween library (namespace DG.Tweening): DOMoveX and DOMoveY move a
 // transform's position in a straight line over the duration, in the engine's scaled time, then
-// call OnComplete. A tween whose object was destroyed stops.
+// call OnComplete. A tween whose object was destroyed stops; DOKill stops an object's tweens.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -28,6 +28,11 @@ namespace DG.Tweening
             t.from = moveY ? target.position.y : target.position.x;
             running.Add(t);
             return t;
+        }
+
+        internal static void Kill(Transform target)
+        {
+            running.RemoveAll(t => t.target == target);
         }
 
         internal static void Step(float deltaTime)
@@ -84,6 +89,11 @@ namespace DG.Tweening
         public static Tweener DOMoveY(this Transform target, float endValue, float duration)
         {
             return Tween.Start(target, true, endValue, duration);
+        }
+
+        public static void DOKill(this Transform target)
+        {
+            Tween.Kill(target);
         }
     }
 }

@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         public sealed class JavaCall
         {
@@ -35,6 +35,11 @@ namespace UnityEngine
         {
             Record(methodName, args);
             return default(T);
+        }
+
+        public void Dispose()
+        {
+            // No device: there is no native reference to release.
         }
     }
 

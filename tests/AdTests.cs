@@ -41,6 +41,16 @@ public class AdTests : GameTest
         Assert.NotEqual(StatePlayer.Die, PlayerController.instance.statePlayer);
     }
 
+    [Fact]
+    public void RewardedVideoNotReadyTellsTheCaller()
+    {
+        // A fresh engine has started no advert service, so no rewarded video is ready.
+        Engine.Reset();
+        bool failed = false;
+        AdManager.ShowRewardVideo(() => { }, () => failed = true);
+        Assert.True(failed);
+    }
+
     // Quit shows one advert itself; the scene 2 -> 1 load adds one from HighLevel 7 on, that is
     // once level 6 is won.
     [Theory]

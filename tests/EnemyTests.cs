@@ -90,6 +90,8 @@ public class EnemyTests : GameTest
         Run("touch BossSpiderHead");
         Assert.Equal(3100, GamePlay.instance.score);
         Assert.True(UIManager.instance.gameWin.activeSelf);
+        // The win popup and the saved high score hold the whole score, the last kill's 100 too.
+        Assert.Equal(3100, PlayerPrefs.GetInt("HighScoreLevel_" + Scenes.LevelCount));
     }
 
     [Fact]

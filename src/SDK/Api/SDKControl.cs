@@ -107,11 +107,14 @@ namespace SDK.Api
 
         private string GetPackageName()
         {
-            // Needs a live Unity Android activity, so this works only on an Android device.
-            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-            string packageName = currentActivity.Call<string>("getPackageName");
-            return packageName;
+            // Needs a live Unity Android activity, so this works only on an Android device. The
+            // native handles are released as soon as the name is read.
+            using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+            {
+                string packageName = currentActivity.Call<string>("getPackageName");
+                return packageName;
+            }
 
         }
         public string packagename = "";
