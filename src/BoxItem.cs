@@ -44,8 +44,7 @@ public class BoxItem : MonoBehaviour
                 starIcon.SetActive(false);
                 // The int overload of Random.Range excludes the upper bound, so this gives 1, 2 or
                 // 3.
-                int a = Random.Range(1, 4);
-                InstanItem(a);
+                InstanItem(Random.Range(1, 4));
             }
             else
             {

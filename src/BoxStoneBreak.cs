@@ -17,18 +17,18 @@ public class BoxStoneBreak : MonoBehaviour
             // ends.
             transform.parent.GetComponent<SpriteRenderer>().enabled = false;
             gameObject.SetActive(false);
-            GameObject a;
+            GameObject effect;
             if (checkBlu)
             {
-                 a = PoolObject.instance.GetObject(SpeciesEffect.EffectBreakBlu);
+                 effect = PoolObject.instance.GetObject(SpeciesEffect.EffectBreakBlu);
             }
             else
             {
-                 a = PoolObject.instance.GetObject(SpeciesEffect.EffectBreakYellow);
+                 effect = PoolObject.instance.GetObject(SpeciesEffect.EffectBreakYellow);
             }
             
-            a.transform.position = transform.position;
-            a.SetActive(true);
+            effect.transform.position = transform.position;
+            effect.SetActive(true);
             GamePlay.instance.AddScore(10);
             // Destroying the parent also removes this child when the 0.15 rise finishes.
             transform.parent.DOMoveY(transform.parent.position.y + 0.15f, 0.2f).OnComplete(() =>

@@ -138,9 +138,9 @@ public class PlayerController : MonoBehaviour
     {
         if (GamePlay.instance.checkAttack)
         {
-            GameObject a = Instantiate(bullet, m_Transform.position, Quaternion.identity);
+            GameObject shot = Instantiate(bullet, m_Transform.position, Quaternion.identity);
             // flipX is true while the player faces left, so the shot leaves the way it faces.
-            a.GetComponent<Bullet>().SetUp(GetComponent<SpriteRenderer>().flipX);
+            shot.GetComponent<Bullet>().SetUp(GetComponent<SpriteRenderer>().flipX);
             SoundManager.instance.SoundBullet();
         }
     }

@@ -27,9 +27,7 @@ namespace SDK.Android
 
         public string getRewardedAdsInfo()
         {
-            string val = "";
-            val = ads.CallStatic<string>("getRewardedAdsInfo", activity);
-            return val;
+            return ads.CallStatic<string>("getRewardedAdsInfo", activity);
         }
 
         public void loadRewarded(string video_ads_id)

@@ -27,8 +27,7 @@ namespace SDK.Api
 
         public string getRewardedAdsInfo()
         {
-            string val = client.getRewardedAdsInfo();
-            return val;
+            return client.getRewardedAdsInfo();
         }
 
         public void setRewardedVideoListener()

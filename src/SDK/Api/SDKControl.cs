@@ -112,8 +112,7 @@ namespace SDK.Api
             using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
-                string packageName = currentActivity.Call<string>("getPackageName");
-                return packageName;
+                return currentActivity.Call<string>("getPackageName");
             }
 
         }
