@@ -69,8 +69,8 @@ public class AdManager : MonoBehaviour
         // An interstitial shows only on the move from scene 2 to scene 1, and only once the saved
         // HighLevel reaches 7.
         if(lastLevel == 2 && level == 1){
-            int count = PlayerPrefs.GetInt("HighLevel", 0);
-            if (count >= 7) {
+            int highLevel = PlayerPrefs.GetInt("HighLevel", 0);
+            if (highLevel >= 7) {
             ShowAdUnit();
               
             }
@@ -126,7 +126,7 @@ public class AdManager : MonoBehaviour
             rewardBasedVideo = new RewaredAdControl();
             rewardBasedVideo.setRewardedVideoListener();
             rewardBasedVideo.AdRewardedVideoAdLoaded += OnAdRewardLoaded;
-            rewardBasedVideo.AdRewardedVideoAdFailedToLoad += OnAdRewaedLoadFail;
+            rewardBasedVideo.AdRewardedVideoAdFailedToLoad += OnAdRewardLoadFail;
             rewardBasedVideo.AdRewardedFinish += OnAdRewardDone;
             rewardBasedVideo.AdRewardedVideoCloseWithoutRewarded += OnAdRewardClose;
             Invoke("RequestReward", time);
@@ -144,7 +144,7 @@ public class AdManager : MonoBehaviour
         GetRewarded();
         LoadRewardedVideo(0.1f); 
     }
-    void OnAdRewaedLoadFail(object sender, AdListenerEventAgr e) { requesting = false; }
+    void OnAdRewardLoadFail(object sender, AdListenerEventAgr e) { requesting = false; }
     void OnAdRewardLoaded(object sender, EventArgs e) { requesting = false;}
     
     public static bool IsReady()

@@ -9,7 +9,7 @@ public class Bullet : MonoBehaviour
 {
     float force = 6f;
     Coroutine cor;
-    Transform m_Tranform;
+    Transform m_Transform;
     Rigidbody2D rig;
     Vector2 rigid;
 
@@ -17,17 +17,17 @@ public class Bullet : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        m_Tranform = transform;
+        m_Transform = transform;
         rig = GetComponent<Rigidbody2D>();
         // The handle is kept so EndCoroutine can stop the timed explosion.
-        cor = StartCoroutine(DesTroyBullet());
+        cor = StartCoroutine(DestroyBullet());
     }
 
     // Update is called once per frame
     void Update()
     {
         // Translate is in local space, so the 180° Y rotation from SetUp makes the shot go left.
-        m_Tranform.Translate(new Vector3(force, 0f, 0f) * Time.deltaTime);
+        m_Transform.Translate(new Vector3(force, 0f, 0f) * Time.deltaTime);
     }
 
     public void SetUp(bool checkLeft)
@@ -41,55 +41,55 @@ public class Bullet : MonoBehaviour
         }
     }
 
-    IEnumerator DesTroyBullet()
+    IEnumerator DestroyBullet()
     {
         yield return new WaitForSeconds(1.5f);
-        GameObject eff = PoolObject.instance.GetObject(SpeciesEffect.EffectBoom);
+        GameObject effect = PoolObject.instance.GetObject(SpeciesEffect.EffectBoom);
         // Effect rotation is reversed from the shot direction, while the wall effect uses the shot
         // direction.
         if (checkDirLeft)
         {
-            eff.transform.rotation = new Quaternion(0, 0, 0, 0);
+            effect.transform.rotation = new Quaternion(0, 0, 0, 0);
         }
         else
         {
-            eff.transform.rotation = new Quaternion(0, 180, 0, 0);
+            effect.transform.rotation = new Quaternion(0, 180, 0, 0);
         }
-        eff.transform.position = transform.position;
-        eff.SetActive(true);
+        effect.transform.position = transform.position;
+        effect.SetActive(true);
         Destroy(gameObject);
     }
 
     public void EndCoroutine(bool checkWall)
     {
-        GameObject a;
+        GameObject effect;
         if (checkWall)
         {
-            a = PoolObject.instance.GetObject(SpeciesEffect.EffectBoomWall);
+            effect = PoolObject.instance.GetObject(SpeciesEffect.EffectBoomWall);
             if (checkDirLeft)
             {
-                a.transform.rotation = new Quaternion(0, 180, 0, 0);
+                effect.transform.rotation = new Quaternion(0, 180, 0, 0);
             }
             else
             {
-                a.transform.rotation = new Quaternion(0, 0, 0, 0);
+                effect.transform.rotation = new Quaternion(0, 0, 0, 0);
             }
         }
         else
         {
-            a = PoolObject.instance.GetObject(SpeciesEffect.EffectBoom);
+            effect = PoolObject.instance.GetObject(SpeciesEffect.EffectBoom);
             if (checkDirLeft)
             {
-                a.transform.rotation = new Quaternion(0, 0, 0, 0);
+                effect.transform.rotation = new Quaternion(0, 0, 0, 0);
             }
             else
             {
-                a.transform.rotation = new Quaternion(0, 180, 0, 0);
+                effect.transform.rotation = new Quaternion(0, 180, 0, 0);
             }
         }
         
-        a.transform.position = transform.position;
-        a.SetActive(true);
+        effect.transform.position = transform.position;
+        effect.SetActive(true);
         // Stopping the timer first prevents a second effect and a second Destroy.
         StopCoroutine(cor);
         Destroy(gameObject);

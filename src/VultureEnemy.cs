@@ -17,24 +17,24 @@ public class VultureEnemy : MonoBehaviour
         m_Transform = transform;
         // The patrol is anchored to this spawn X, so each loop returns to the same start point.
         startX = m_Transform.position.x;
-        MovementSpider();
+        MovementVulture();
         // Starts at once with no delay, then repeats every 4.5 seconds for as long as this
         // component is enabled.
         InvokeRepeating("InstanBoom", 0, 4.5f);
     }
-    void MovementSpider(){
+    void MovementVulture(){
         m_Transform.rotation = Quaternion.identity;
         m_Transform.DOMoveX(startX-10, 6).OnComplete(()=>{
             m_Transform.rotation = new Quaternion(0, 180, 0, 0);
             m_Transform.DOMoveX(startX, 6).OnComplete(()=>{
              // Restarts the patrol from the callback, so the patrol keeps looping on its own with
              // no Update loop.
-             MovementSpider();   
+             MovementVulture();   
             });
         });
     }  
     void InstanBoom(){
-       GameObject ship = Instantiate(boom, posBoom.position, Quaternion.identity);
+       Instantiate(boom, posBoom.position, Quaternion.identity);
 
     }
     
